@@ -19,7 +19,7 @@ public class GroundText : MonoBehaviour
 	public void Test()
 	{
 		ILeaderboard leaderboard = Social.CreateLeaderboard();
-		leaderboard.id = "YOUR_LEADERBOARD_ID";
+		leaderboard.id = GPGSIds.leaderboard_distance;
 		leaderboard.LoadScores(result =>
 		{
 			string[] userIDs = new string[leaderboard.scores.Length];  // <- scores is now populated

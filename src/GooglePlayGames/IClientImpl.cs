@@ -1,9 +1,7 @@
 using System;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.SavedGame;
 using GooglePlayGames.Native.PInvoke;
-using ISavedGameClient = GooglePlayGames.BasicApi.SavedGame.ISavedGameClient;
 
 namespace GooglePlayGames
 {

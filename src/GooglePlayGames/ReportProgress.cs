@@ -1,8 +1,6 @@
 using System;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.Native.PInvoke;
-using GooglePlayGames.OurUtils;
-using C = GooglePlayGames.Native.Cwrapper.Types;
 
 namespace GooglePlayGames
 {
