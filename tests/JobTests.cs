@@ -35,10 +35,10 @@ public class JobTests : SceneTest
 		Press("play");
 		Step(6F);
 		Assert.Equal("12m", UI.ui.scoreText.text);
-		Assert.Contains("Hedgehog(Clone) shown", log.ToString());
 		GameObject bird = Assert.Single(Clones("Bird"));
 		Assert.False(bird.activeSelf);
 		Assert.Same(Pool.pool.transform, bird.transform.parent);
+		Assert.True(Assert.Single(Clones("Hedgehog")).activeSelf);
 	}
 
 	[Fact]

@@ -68,7 +68,7 @@ public class RuleTests : SceneTest
 		Step(0.5F);
 		Assert.Equal(2, Game.game.level);
 		Assert.Equal(0.9F, (float)Field("span").GetValue(Game.game), 3);
-		Field("meter").SetValue(Game.game, 219);
+		Field("meter").SetValue(Game.game, 199);
 		Step(0.5F);
 		Assert.Equal(10, Game.game.level);
 		Assert.Equal(0.1F, (float)Field("span").GetValue(Game.game), 3);

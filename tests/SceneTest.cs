@@ -84,6 +84,7 @@ public abstract class SceneTest : IDisposable
 
 	public void Dispose()
 	{
+		Directory.Delete(data, true);
 		Assert.DoesNotContain("Exception", log.ToString());
 	}
 }
