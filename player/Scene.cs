@@ -235,7 +235,11 @@ public class Scene
 			{
 				Show(go, go.name + (go.activeSelf ? " shown" : " hidden"));
 			}
-			foreach (Component c in go.activeInHierarchy ? go.components : new List<Component>())
+			if (!go.activeInHierarchy)
+			{
+				continue;
+			}
+			foreach (Component c in go.components)
 			{
 				if (c is Text text)
 				{
