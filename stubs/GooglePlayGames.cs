@@ -71,10 +71,13 @@ namespace GooglePlayGames
 			var board = new PlayGamesLeaderboard { id = leaderboardId };
 			board.LoadScores(result => { });
 			Debug.Log("Play Games leaderboard " + leaderboardId + ":");
-			foreach (IScore s in board.scores)
+			LoadUsers(board.scores.Select(s => s.userID).ToArray(), users =>
 			{
-				Debug.Log(s.rank + ". " + Rows().First(r => r[1] == s.userID)[2] + " " + s.formattedValue);
-			}
+				for (int i = 0; i < users.Length; i++)
+				{
+					Debug.Log(board.scores[i].rank + ". " + users[i].userName + " " + board.scores[i].formattedValue);
+				}
+			});
 		}
 
 		public void ShowAchievementsUI()
