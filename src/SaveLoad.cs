@@ -11,7 +11,7 @@ public static class SaveLoad {
 	/// </summary>
 	public static void Save() {
 		BinaryFormatter bf = new BinaryFormatter();
-		FileStream file = File.Create(Application.persistentDataPath + "/savedUser.gd");
+		using FileStream file = File.Create(Application.persistentDataPath + "/savedUser.gd");
 		bf.Serialize(file, User.user);
 		file.Close();
 	}
@@ -22,7 +22,7 @@ public static class SaveLoad {
 			// Only the User type is accepted. Any other type name in the stream throws
 			// SerializationException.
 			bf.Binder = new UserBinder();
-			FileStream file = File.Open(Application.persistentDataPath + "/savedUser.gd", FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/savedUser.gd", FileMode.Open);
 			User.user = (User)bf.Deserialize(file);
 			file.Close();
 		} else {

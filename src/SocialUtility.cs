@@ -111,6 +111,7 @@ public class SocialUtility {
 						}
 						string[] s_ids = ids.ToArray();
 						Social.LoadUsers(s_ids, users => {
+							friendSearching = false;
 							if(users != null) {
 								// Profiles are matched to entries by position, so they are
 								// attached only when the counts agree.
@@ -119,16 +120,17 @@ public class SocialUtility {
 										friendRankUsers[i].userProfile = users[i];
 									}
 									friendOk = true;
-									friendSearching = false;
-									GetGlobalUsers();
 								}
 							}
+							GetGlobalUsers();
 						});
 					} else {
 						friendSearching = false;
+						GetGlobalUsers();
 					}
 				} else {
 					friendSearching = false;
+					GetGlobalUsers();
 				}
 			});
 		}
@@ -166,13 +168,13 @@ public class SocialUtility {
 						}
 						string[] s_ids = ids.ToArray();
 						Social.LoadUsers(s_ids, users => {
+							globalSearching = false;
 							if(users != null) {
 								if(users.Length == globalRankUsers.Count) {
 									for(int i = 0; i < globalRankUsers.Count; i++) {
 										globalRankUsers[i].userProfile = users[i];
 									}
 									globalOk = true;
-									globalSearching = false;
 								}
 							}
 						});

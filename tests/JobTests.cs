@@ -168,17 +168,19 @@ public class JobTests : SceneTest
 		Assert.Contains("unlocked ACHIEVEMENT_20M_ID", log.ToString());
 	}
 
-	[Fact]
-	public void RankMarkersComeFromTheLeaderboardDuringARun()
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void RankMarkersComeFromTheLeaderboardDuringARun(bool friend)
 	{
-		Rows("LEADERBOARD_DISTANCE_ID\tb\tbob\t12\tfriend");
+		Rows("LEADERBOARD_DISTANCE_ID\tb\tbob\t12" + (friend ? "\tfriend" : string.Empty));
 		Start();
 		Press("play");
 		Step(1.2F);
 		RankUserIcon marker = Assert.Single(Clones("rankUser")).GetComponent<RankUserIcon>();
 		Assert.Equal("bob", marker.text.text);
 		Assert.Equal("1st", marker.rankText.text);
-		Assert.Equal(Color.blue, marker.text.color);
+		Assert.Equal(friend ? Color.blue : Color.black, marker.text.color);
 	}
 
 	[Fact]
