@@ -19,13 +19,13 @@ public class Main : MonoBehaviour
 		Application.targetFrameRate = 60;
 		Language.language.Init();
 		Hero.hero.Init();
-		StartCoroutine(Delaytart());
+		StartCoroutine(DelayStart());
 	}
 
 	/// <summary>
 	/// UI starts only once the splash screen is gone. User data is loaded before that.
 	/// </summary>
-	private IEnumerator Delaytart()
+	private IEnumerator DelayStart()
 	{
 		while (Application.isShowingSplashScreen)
 		{
