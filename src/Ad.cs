@@ -30,9 +30,7 @@ public class Ad : MonoBehaviour
 
 	private void RequestInterstitial()
 	{
-		string adUnitId;
-			adUnitId = Android_Interstitial;
-		interstitial = new InterstitialAd(adUnitId);
+		interstitial = new InterstitialAd(Android_Interstitial);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);
 		// A closed interstitial is not shown again, so closing it starts the destroy-and-reload
@@ -75,9 +73,7 @@ public class Ad : MonoBehaviour
 
 	private void RequestBanner()
 	{
-		string adUnitId;
-			adUnitId = Android_Banner;
-		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
+		bannerView = new BannerView(Android_Banner, AdSize.Banner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
 	}

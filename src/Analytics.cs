@@ -32,7 +32,6 @@ public class Analytics : MonoBehaviour
 
 	private string GetMacAddress()
 	{
-		string macAddress = string.Empty;
 		// The wifi service is fetched once and reused on later calls.
 		if (mWiFiManager == null)
 		{
@@ -42,7 +41,6 @@ public class Analytics : MonoBehaviour
 			}
 		}
 		AndroidJavaObject connectionInfo = mWiFiManager.Call<AndroidJavaObject>("getConnectionInfo");
-		macAddress = connectionInfo.Call<string>("getMacAddress");
-		return macAddress;
+		return connectionInfo.Call<string>("getMacAddress");
 	}
 }

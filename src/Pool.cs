@@ -35,8 +35,7 @@ public class Pool : MonoBehaviour
 		if (stack.Count == 0)
 		{
 			// A new instance joins a stack only once it is deleted.
-			GameObject go = Instantiate(prefabs[index]);
-			return go;
+			return Instantiate(prefabs[index]);
 		}
 
 		GameObject enemy = stack.Pop();

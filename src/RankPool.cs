@@ -30,7 +30,7 @@ public class RankPool : MonoBehaviour {
 	RankUserIcon Make(int meter, Texture2D tex, string name, Color color, int rank) {
 		GameObject go;
 		if(stack.Count == 0) {
-			go = (GameObject)Instantiate(Assets.assets.rankUser);
+			go = Instantiate(Assets.assets.rankUser);
 			go.transform.SetParent(UI.ui.rankCanvas.transform);
 		} else {
 			go = stack.Pop();

@@ -48,7 +48,7 @@ public class UI : MonoBehaviour {
 		seButtonImage.sprite = User.user.se ? Assets.assets.seOnButton : Assets.assets.seOffButton;
 		// The replay button height follows the screen aspect ratio. At 1920 by 1080, it is 320 by
 		// about 569.
-		float aspectRate = (float)Screen.height / (float)Screen.width;
+		float aspectRate = (float)Screen.height / Screen.width;
 		replayButton.sizeDelta = new Vector2(320F, 320F * aspectRate);
 		EveryplayUtility.everyplayUtility.thumbnail.transform.position = replayButton.transform.position + new Vector3(0F, 0F, -2F);
 		// The thumbnail scale is twice the offset from replayButtonLD to replayButton.
